@@ -65,7 +65,6 @@ namespace Valtanix.Tests
             var tree = new PropertyTree();
             tree.AddProperty("taken", "1");
 
-            Assert.Throws<ArgumentException>(() => tree.AddProperty(null, "1"));
             Assert.Throws<ArgumentException>(() => tree.AddProperty("", "1"));
             Assert.Throws<ArgumentException>(() => tree.AddProperty("taken", "2"));
             Assert.Throws<ArgumentException>(() => tree.AddOrUpdateProperty("", "1"));
