@@ -31,9 +31,9 @@ namespace Valtanix.Example
             foreach (var entry in tree.Properties)
                 Console.WriteLine("{0} = {1} (MD5 {2})", entry.Key, entry.Value.Value, CryptographyUtility.MD5(entry.Value.Value));
 
-            var changed = tree.GetProperty(tree.Properties.Keys.First());
-            tree.ValueChanged += changedTree => Console.WriteLine("tree changed: {0} is now {1}", tree.Properties.Keys.First(), changed.Value);
-            changed.Value += "!";
+            var first = tree.Properties.Keys.First();
+            tree.ValueChanged += changedTree => Console.WriteLine("tree changed: {0} is now {1}", first, changedTree.GetProperty(first).Value);
+            tree.GetProperty(first).Value += "!";
 
             var uri = new Uri(args[0]);
             var body = string.Join("&", tree.Properties.Select(entry => entry.Key + "=" + Uri.EscapeDataString(entry.Value.Value)));
