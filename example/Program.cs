@@ -36,7 +36,7 @@ namespace Valtanix.Example
             tree.GetProperty(first).Value += "!";
 
             var uri = new Uri(args[0]);
-            var body = string.Join("&", tree.Properties.Select(entry => entry.Key + "=" + Uri.EscapeDataString(entry.Value.Value)));
+            var body = string.Join("&", tree.Properties.Select(entry => Uri.EscapeDataString(entry.Key) + "=" + Uri.EscapeDataString(entry.Value.Value)));
             Performance.StartExecution("requests");
             var requests = new[]
             {

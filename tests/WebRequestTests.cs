@@ -97,5 +97,29 @@ namespace Valtanix.Tests
             Assert.NotNull(response.message);
             Assert.Equal(0, response.code);
         }
+
+        [Fact]
+        public async Task BodyCutShortFails()
+        {
+            var socket = new TcpListener(IPAddress.Loopback, 0);
+            socket.Start();
+            var server = Task.Run(() =>
+            {
+                using (var client = socket.AcceptTcpClient())
+                using (var stream = client.GetStream())
+                {
+                    var reader = new StreamReader(stream);
+                    while (reader.ReadLine() != "") { }
+                    var bytes = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 100\r\n\r\nshort");
+                    stream.Write(bytes, 0, bytes.Length);
+                }
+            });
+            var response = await Send(new WebRequest(new Uri("http://127.0.0.1:" + ((IPEndPoint)socket.LocalEndpoint).Port + "/")));
+            await server;
+            socket.Stop();
+
+            Assert.False(response.success);
+            Assert.NotNull(response.message);
+        }
     }
 }
