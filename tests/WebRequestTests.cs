@@ -109,7 +109,7 @@ namespace Valtanix.Tests
                 using (var stream = client.GetStream())
                 {
                     var reader = new StreamReader(stream);
-                    while (reader.ReadLine() != "") { }
+                    while (!string.IsNullOrEmpty(reader.ReadLine())) { }
                     var bytes = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 100\r\n\r\nshort");
                     stream.Write(bytes, 0, bytes.Length);
                 }
